@@ -25,7 +25,7 @@ namespace ObroLor.Integration.WinForms.Classes
                     // fractional status is rounded (Convert.ToInt32 uses banker's rounding, e.g.
                     // 1.5 and 2.5 both become 2) and never matches a fraction.
                     args.ListaCampos[0].ValorPesquisa = Convert.ToInt32(reembolsado).ToString();
-                    args.ListaCampos[0].TipoCampo = Utils.Classes.READ.DomTipoCampo.Inteiro;
+                    args.ListaCampos[0].TipoCampo = READ.DomTipoCampo.Inteiro;
                     args.ListaCampos[0].TipoPesquisa = READ.DomTipoPesq.Igual;
                     var sFields = new StringBuilder();
                     var sTables = new StringBuilder();
@@ -39,7 +39,7 @@ namespace ObroLor.Integration.WinForms.Classes
 
                     // Rows come back ordered by R.CU_DATETIME; the filter is an equality test on
                     // REEMBOLSADO.
-                    Utils.Classes.READ.Pesquisar(dt, sTables.ToString(), args, sFields.ToString(), "R.CU_DATETIME", null, cnxString);
+                    READ.Pesquisar(dt, sTables.ToString(), args, sFields.ToString(), "R.CU_DATETIME", null, cnxString);
 
                     return dt;
                 }
